@@ -522,6 +522,19 @@ namespace BL.Dtr.Constants
         /// <param name="n64Value"></param>
         public static void InsertInt(ref byte[] data, int nStartBit, int nBitCount, ulong n64Value)
         {
+            if (nBitCount >= 64)
+            {
+                throw new Exception("out of range.");
+            }
+
+            BitArray ndBit = new BitArray(data);
+            for (int i = 0; i < nBitCount; i++)
+            {
+                // The value's lowest bit goes to bit nStartBit, where ExtractInt reads it back.
+                ndBit[nStartBit + i] = (0 != ((n64Value >> i) & 1));
+            }
+
+            ndBit.CopyTo(data, 0);
         }
 
         /// <summary>

@@ -84,6 +84,15 @@ namespace BL.Dtr.Constants.Tests
         }
 
         [Fact]
+        public void WritesABitField()
+        {
+            byte[] data = { 0xFF, 0x00, 0xFF };
+            DtrCons.InsertInt(ref data, 12, 8, 0xAB);
+            Assert.Equal(0xABUL, DtrCons.ExtractInt(data, 12, 8));
+            Assert.Equal(new byte[] { 0xFF, 0xB0, 0xFA }, data);
+        }
+
+        [Fact]
         public void ListsMembersFromRightToLeft()
         {
             string[] all = { "a", "b", "c" };
