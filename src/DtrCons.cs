@@ -714,7 +714,7 @@ namespace BL.Dtr.Constants
             {
                 INoneRecSet bank = banks[i];
 
-                long nPid = (long)(bank.GetField(CPPUBLICBANKPID) as IRangeField).Value;
+                long nPid = (bank.GetField(CPPUBLICBANKPID) as IRangeField).Value;
                 int nBankSize = (int)(bank.GetField(CPPUBLICBANKSIZE) as IRangeField).Value;
                 if (nIndex >= nAbsIdx && nIndex < nAbsIdx + nBankSize)
                 {
@@ -759,7 +759,6 @@ namespace BL.Dtr.Constants
 
                 int i2 = 0;
                 int nlen = strScroll.Length;
-                int nlenType = strMemType.Length;
                 if (bAdd)
                 {
                     // The new length is used before the insert, so i2 is the position the new
@@ -816,7 +815,6 @@ namespace BL.Dtr.Constants
 
             int i = 0;
             int nlen = strScroll.Length;
-            int nlenType = strMemType.Length;
             if (bAdd)
             {
                 nlen++;
@@ -863,13 +861,13 @@ namespace BL.Dtr.Constants
                IRecord rec = recSetCnt[i];
                // The none marker puts the list field at its first choice; any other stored value
                // is chosen by its text.
-               if (DtrCons.RESOURCE_NONE == (string)rec.GetField(DtrCons.CPHOMEGRPVALUE).StrValue)
+               if (DtrCons.RESOURCE_NONE == rec.GetField(DtrCons.CPHOMEGRPVALUE).StrValue)
                {
                    (rec.GetField(DtrCons.CPHOMEGROUP) as IListField).AbsIndex = 0;
                }
                else
                {
-                   (rec.GetField(DtrCons.CPHOMEGROUP) as IListField).SelChoice = (string)rec.GetField(DtrCons.CPHOMEGRPVALUE).StrValue;
+                   (rec.GetField(DtrCons.CPHOMEGROUP) as IListField).SelChoice = rec.GetField(DtrCons.CPHOMEGRPVALUE).StrValue;
                }
            }
         }
@@ -908,7 +906,6 @@ namespace BL.Dtr.Constants
                     string strAdv = fld.Value;
                     string strMemType = fldMemType.Value;
                     int len = strAdv.Length;
-                    int lentype = strMemType.Length;
                     int i = 0;
                     if (bAdd)
                     {
