@@ -389,7 +389,7 @@ namespace BL.Dtr.Constants
             bool result = false;
             // Only release 0x5E passes, with version at most 0x08; rev >= 0 is true for any parsed
             // value.
-            if (DEF_FIRMWARE_RELEASE == release && ver <= DEF_FIRMWARE_VER && rev >= 0x00)
+            if (DEF_FIRMWARE_RELEASE == release && ver <= DEF_FIRMWARE_VER && rev >= DEF_FIRMWARE_REVISION)
             {
                 result = true;
             }
@@ -423,7 +423,7 @@ namespace BL.Dtr.Constants
             int nrevision = int.Parse(firmver[2]);
 
             // Versions x.05.00, x.03.00 - x.03.04 and development versions up to revision 22 do not support public banks.
-            if ((5 == nversion && 0 == nrevision) || (3 == nversion && nrevision <= 4) || (('D' == firmver[0][0]) && (nrevision <= 22)))
+            if ((5 == nversion && 0 == nrevision) || (3 == nversion && nrevision <= 4) || ((DEV_FIRMWARE_PHASE == firmver[0][0]) && (nrevision <= 22)))
             {
                 return false;
             }
@@ -552,7 +552,7 @@ namespace BL.Dtr.Constants
                 for (int i = 0; i < all.Length; i++)
                 {
                     // Bit is from right to left.
-                    if ('1' == strMember[all.Length - i - 1])
+                    if (MEMBER_INDICATOR == strMember[all.Length - i - 1])
                     {
                         // Duplicate names in all throw on Add.
                         members.Add(all[i], null);
@@ -703,7 +703,7 @@ namespace BL.Dtr.Constants
         /// <returns></returns>
         public static long GetPublicId(IListField fldId)
         {
-            long id = 0;
+            long id = INVALID_PUBLIC_GRP_ID;
             IRecSet banks = fldId.GetSet(CPPUBLICBANKINFO) as IRecSet;
 
             int nIndex = fldId.AbsIndex;
@@ -726,7 +726,7 @@ namespace BL.Dtr.Constants
 
                 nAbsIdx += nBankSize;
             }
-            // An index past every bank returns 0, the same value as INVALID_PUBLIC_GRP_ID.
+            // An index past every bank returns INVALID_PUBLIC_GRP_ID.
             return id;
         }
 
@@ -863,7 +863,7 @@ namespace BL.Dtr.Constants
                // is chosen by its text.
                if (DtrCons.RESOURCE_NONE == rec.GetField(DtrCons.CPHOMEGRPVALUE).StrValue)
                {
-                   (rec.GetField(DtrCons.CPHOMEGROUP) as IListField).AbsIndex = 0;
+                   (rec.GetField(DtrCons.CPHOMEGROUP) as IListField).AbsIndex = (int)HOME_GRP_INDEX.HOME_GRP_INDEX_NONE;
                }
                else
                {
