@@ -767,19 +767,19 @@ namespace BL.Dtr.Constants
                     // Positions count from the right, so with nWhere 0 on a 3-char list, nlen
                     // becomes 4 and the '0' goes in at index 3, the rightmost character.
                     i2 = nlen - (nWhere + 1);
-                    strScroll = strScroll.Insert(i2, '0'.ToString());
+                    strScroll = strScroll.Insert(i2, CANDIDATE_MEMBER_INDICATOR.ToString());
                     if (strMemType != string.Empty)
                     {
-                        strMemType = strMemType + '^';
+                        strMemType = strMemType + REFCOUNT_DELIMITER;
                     }
                     // Each member type takes two characters, a digit and '^', so index 2*i2 lines
                     // up with scroll position i2; this holds only while contactType is a single
                     // digit.
-                    strMemType = strMemType.Insert(2 * i2, (contactType.ToString() + '^'));
+                    strMemType = strMemType.Insert(2 * i2, (contactType.ToString() + REFCOUNT_DELIMITER));
                     // The trailing '^' added above only keeps the 2*i2 offset valid for the
                     // insert; it is trimmed so the stored string has separators between entries
                     // only.
-                    strMemType = strMemType.TrimEnd('^');
+                    strMemType = strMemType.TrimEnd(REFCOUNT_DELIMITER);
                 }
                 else
                 {
@@ -789,11 +789,11 @@ namespace BL.Dtr.Constants
                     // Appending '^' first makes every entry exactly two characters, so
                     // Remove(2*i2, 2) also works for the last entry; on a single entry the result
                     // is empty and is left as is.
-                    strMemType = strMemType + '^';
+                    strMemType = strMemType + REFCOUNT_DELIMITER;
                     strMemType = strMemType.Remove(2 * i2, 2);
                     if (strMemType != string.Empty)
                     {
-                        strMemType = strMemType.TrimEnd('^');
+                        strMemType = strMemType.TrimEnd(REFCOUNT_DELIMITER);
                     }
                 }
                 fldScroll.Value = strScroll;
@@ -821,15 +821,15 @@ namespace BL.Dtr.Constants
                 // Same right-to-left indexing as the per-contact lists: with nWhere 0 the '0' goes
                 // at the end of the string.
                 i = nlen - (nWhere + 1);
-                strScroll = strScroll.Insert(i, '0'.ToString());
+                strScroll = strScroll.Insert(i, CANDIDATE_MEMBER_INDICATOR.ToString());
                 if (strMemType != string.Empty)
                 {
-                    strMemType = strMemType + '^';
+                    strMemType = strMemType + REFCOUNT_DELIMITER;
                 }
                 // Type entries are two characters wide, digit plus '^', so 2*i matches scroll
                 // position i while contactType stays below 10.
-                strMemType = strMemType.Insert(2 * i, (contactType.ToString() + '^'));
-                strMemType = strMemType.TrimEnd('^');
+                strMemType = strMemType.Insert(2 * i, (contactType.ToString() + REFCOUNT_DELIMITER));
+                strMemType = strMemType.TrimEnd(REFCOUNT_DELIMITER);
             }
             else
             {
@@ -837,11 +837,11 @@ namespace BL.Dtr.Constants
                 strScroll = strScroll.Remove(i, 1);
                 // Pads the last entry to two characters so the fixed-width Remove never runs past
                 // the end.
-                strMemType = strMemType + '^';
+                strMemType = strMemType + REFCOUNT_DELIMITER;
                 strMemType = strMemType.Remove(2 * i, 2);
                 if (strMemType != string.Empty)
                 {
-                    strMemType = strMemType.TrimEnd('^');
+                    strMemType = strMemType.TrimEnd(REFCOUNT_DELIMITER);
                 }
             }
             fldScroll.Value = strScroll;
@@ -911,27 +911,27 @@ namespace BL.Dtr.Constants
                     {
                         len++;
                         i = len - (nWhere + 1);
-                        strAdv = strAdv.Insert(i, '0'.ToString());
+                        strAdv = strAdv.Insert(i, CANDIDATE_MEMBER_INDICATOR.ToString());
                         if (strMemType != string.Empty)
                         {
-                            strMemType = strMemType + '^';
+                            strMemType = strMemType + REFCOUNT_DELIMITER;
                         }
                         // Keeps each type entry two characters wide so its position is twice the
                         // bit position.
-                        strMemType = strMemType.Insert(2 * i, (contactType.ToString() + '^'));
-                        strMemType = strMemType.TrimEnd('^');
+                        strMemType = strMemType.Insert(2 * i, (contactType.ToString() + REFCOUNT_DELIMITER));
+                        strMemType = strMemType.TrimEnd(REFCOUNT_DELIMITER);
                     }
                     else
                     {
                         i = len - (nWhere + 1);
                         strAdv = strAdv.Remove(i, 1);
-                        strMemType = strMemType + '^';
+                        strMemType = strMemType + REFCOUNT_DELIMITER;
                         // After the padding each entry is exactly two characters, so one Remove
                         // takes out the digit and its separator.
                         strMemType = strMemType.Remove(2 * i, 2);
                         if (strMemType != string.Empty)
                         {
-                            strMemType = strMemType.TrimEnd('^');
+                            strMemType = strMemType.TrimEnd(REFCOUNT_DELIMITER);
                         }
                     }
                     fld.Value = strAdv;
