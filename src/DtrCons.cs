@@ -636,7 +636,7 @@ namespace BL.Dtr.Constants
                 strContactType = resSer.GetString(strContactType, doc.Language);
 
                 // control the number of presufix
-                int findWildCard = 0;
+                int nPrefixTries = 0;
                 bool findAvaiable = false;
                 do
                 {
@@ -665,10 +665,10 @@ namespace BL.Dtr.Constants
                     // If the name is too long, try again with the short presufix.
                     if (strName.Length > DtrCons.MAX_NAME_LENGTH)
                     {
-                        findWildCard++;
+                        nPrefixTries++;
                         // Only one retry with the short prefix is allowed; if that is still too
                         // long, the method throws.
-                        if (findWildCard >= 2)
+                        if (nPrefixTries >= 2)
                         {
                             throw new Exception(string.Format("failed to create a name for contact type {0} due to the presufix in the languale {1} is too long.", cntType, doc.Language));
                         }
